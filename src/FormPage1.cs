@@ -262,20 +262,21 @@ namespace MelmeVo
             // on that row.
             g.DrawRectangle( blackPen, rect.X, rect.Y + 1, checkboxWidth, checkboxHeight );
             // X-Mark
+            float markY = rect.Y;
             if ( classification.Equals( "Commercial" ) )
             {
                 // Only an exact "Commercial" moves the mark back down to the commercial box;
                 // otherwise the X stays on the personal box.
-                rect.Y += fontHeight;
+                markY += fontHeight;
             }
             // The two diagonals cover the same 10x10 area as the box, from (X, Y+1) to (X+10,
             // Y+11).
-            g.DrawLine( blackPen, new PointF( rect.X, rect.Y + 1 ), new PointF( rect.X + 10, rect.Y + 11 ) );
-            g.DrawLine( blackPen, new PointF( rect.X, rect.Y + 11 ), new PointF( rect.X + 10, rect.Y + 1 ) );
+            g.DrawLine( blackPen, new PointF( rect.X, markY + 1 ), new PointF( rect.X + 10, markY + 11 ) );
+            g.DrawLine( blackPen, new PointF( rect.X, markY + 11 ), new PointF( rect.X + 10, markY + 1 ) );
 
-            // Moves back up three lines from wherever the X mark left Y, so the footnotes start at
-            // a Y that depends on which box was marked.
-            rect.Y -= (fontHeight * 3);
+            // Moves up two lines from the personal box, so the footnotes start one line above the
+            // classification label whichever box was marked.
+            rect.Y -= (fontHeight * 2);
             rect.X = 50;
             // Specifics
             g.DrawString( "*APR does not include a non-refundable application/filing fee in the amount of $20 plus 1% of the amount financed.", normalFont, brush, rect, sf );

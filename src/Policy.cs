@@ -4,7 +4,7 @@ namespace MelmeVo
 {
     /// <summary>
     /// Immutable record of one policy; all values are fixed at construction, and sorting a list of
-    /// them orders by inception date.
+    /// them orders by inception date, then by policy number.
     /// </summary>
     public class Policy : IComparable
     {
@@ -29,7 +29,8 @@ namespace MelmeVo
         }
 
         /// <summary>
-        /// Earlier inception sorts first. The argument must be a Policy, because the cast throws
+        /// Earlier inception sorts first; on the same inception, the policy numbers' ordinal order
+        /// decides. The argument must be a Policy, because the cast throws
         /// for any other type.
         /// </summary>
         public int CompareTo(object obj)
@@ -40,7 +41,7 @@ namespace MelmeVo
 
             if (result == 0)
             {
-               result = this._inception.CompareTo(p._inception);
+               result = string.CompareOrdinal(this._policy, p._policy);
             }
 
             return result;
