@@ -32,7 +32,7 @@ namespace MelmeVo
             get { return _id; }
         }
 
-        public String DoingBussinessAs
+        public String DoingBusinessAs
         {
             get { return _company; }
         }
