@@ -70,7 +70,7 @@ namespace MelmeVo
             g.DrawString( "AUTHORIZATION #", normalFont, brush, rect, sf );
 
             sf.Alignment = StringAlignment.Center;
-            rect.X = 50;
+            rect.X = x;
             // The footer is placed below the 1000-high frame (50 + 1000 = 1050 would be the frame
             // bottom); its second line is one fontHeight lower at 1049.26.
             rect.Y = 1037;
@@ -148,7 +148,7 @@ namespace MelmeVo
             sf.Alignment = StringAlignment.Near;                      // draw top aligned text into the rectangle
             // BOXES
             // Top Boxes
-            g.DrawLine( blackPen, new PointF( rect.X, rect.Y ), new PointF( rect.X + 750, rect.Y ) );
+            g.DrawLine( blackPen, new PointF( rect.X, rect.Y ), new PointF( rect.X + width, rect.Y ) );
             // The four vertical lines split the 750-wide box into columns starting at 50, 200, 350
             // and 500. They run 100 units down, from y = 75 to 175.
             g.DrawLine( blackPen, new PointF( rect.X, rect.Y ), new PointF( rect.X, rect.Y + 100 ) );
@@ -160,7 +160,7 @@ namespace MelmeVo
             // boxes span 87.26 + 150 = 237.26 to 87.26 + 250 = 337.26, not 225 to 325.
             rect.Y += fontHeight;
             // Bottom Boxes            
-            g.DrawLine( blackPen, new PointF( rect.X, rect.Y + 250 ), new PointF( rect.X + 750, rect.Y + 250 ) );
+            g.DrawLine( blackPen, new PointF( rect.X, rect.Y + 250 ), new PointF( rect.X + width, rect.Y + 250 ) );
             g.DrawLine( blackPen, new PointF( rect.X, rect.Y + 250 ), new PointF( rect.X, rect.Y + 150 ) );
             g.DrawLine( blackPen, new PointF( rect.X + 150, rect.Y + 250 ), new PointF( rect.X + 150, rect.Y + 150 ) );
             g.DrawLine( blackPen, new PointF( rect.X + 300, rect.Y + 250 ), new PointF( rect.X + 300, rect.Y + 150 ) );
@@ -223,10 +223,10 @@ namespace MelmeVo
             // TOP RIGHT ADDRESS
             sf.Alignment = StringAlignment.Far;
             rect.X = 55;
-            rect.Width = 750;
+            rect.Width = width;
             // Restarts at the first header row, 75 + 12.26 = 87.26. The address block's six
             // advances end at 160.82.
-            rect.Y = 75 + fontHeight;
+            rect.Y = y + fontHeight;
             g.DrawString( "WELRENIX-PREMIUM ACCEPTANCE CO", normalFont, brush, rect, sf );
             rect.Y += fontHeight;
             g.DrawString( "PO BOX 1000", normalFont, brush, rect, sf );
@@ -277,7 +277,7 @@ namespace MelmeVo
             // Moves up two lines from the personal box, so the footnotes start one line above the
             // classification label whichever box was marked.
             rect.Y -= (fontHeight * 2);
-            rect.X = 50;
+            rect.X = x;
             // Specifics
             g.DrawString( "*APR does not include a non-refundable application/filing fee in the amount of $20 plus 1% of the amount financed.", normalFont, brush, rect, sf );
             rect.Y += fontHeight;
@@ -588,7 +588,7 @@ namespace MelmeVo
             rect.X = 450;
             g.DrawString("DOWN PAYMENT: (25% X SECT. 1 + 30% X", normalFont, brush, rect, sf);
             rect.Y += fontHeight;
-            rect.X = 50;
+            rect.X = x;
             g.DrawString("GRAND TOTAL OF PREMIUMS, FEES, ETC", normalFont, brush, rect, sf);
             rect.X += 250;
             // The grand total prints at x = 300, on the same row as the second half of the
@@ -750,7 +750,7 @@ namespace MelmeVo
             RectangleF rect = new RectangleF(x, y, width, height);
             sf.Alignment = StringAlignment.Near;                      // draw top aligned text into the rectangle
             // The rule runs across both columns at the top of this section, y = 600.
-            g.DrawLine( blackPen, new PointF( 50, 600 ), new PointF( 800, 600 ) );
+            g.DrawLine( blackPen, new PointF( x, y ), new PointF( 800, y ) );
             g.DrawString( "INSURED AGREEMENT WITH WELRENIX PREMIUM ACCEPTANCE COMPANY:", normalFont, brush, rect, sf );
             rect.Y += fontHeight * 2;
             g.DrawString( "1. I, the borrower, hereby promise to pay you, WELRENIX the lender, the amounts", normalFont, brush, rect, sf );
@@ -836,7 +836,7 @@ namespace MelmeVo
 
             // The right column restarts at the section top, independent of how far the left column
             // ran.
-            rect.Y = 600;
+            rect.Y = y;
             rect.X = 450;
             g.DrawString( "4. Any partial pre-payment or return of unearned premium shall not post-", normalFont, brush, rect, sf );
             rect.Y += fontHeight;
