@@ -71,8 +71,8 @@ namespace MelmeVo
 
             sf.Alignment = StringAlignment.Center;
             rect.X = x;
-            // The footer is placed below the 1000-high frame (50 + 1000 = 1050 would be the frame
-            // bottom); its second line is one fontHeight lower at 1049.26.
+            // The footer is placed near the bottom of the 1000-high frame (50 + 1000 = 1050 is the
+            // frame bottom); its second line is one fontHeight lower at 1049.26.
             rect.Y = 1037;
             g.DrawString("WELRENIX-PREMIUM ACCEPTANCE CO, PO BOX 1000, 100 MAIN ST N, ANYTOWN MN 55000",
                             normalFont, brush, rect, sf);
@@ -197,7 +197,7 @@ namespace MelmeVo
             rect.X = 55;
             rect.X += 150;
             // The asterisk markers line up under the finance charge and APR columns and refer to
-            // the two footnote lines drawn below the classification boxes.
+            // the two footnote lines drawn above the payment schedule.
             g.DrawString( "**", normalFont, brush, rect, sf );
             rect.X += 150;
             rect.X += 150;
